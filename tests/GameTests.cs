@@ -1,0 +1,163 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in's state is static, as Unity's is, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class GameTests
+{
+    static readonly XmlDocument text = new XmlDocument();
+
+    static GameTests() { text.Load(Path.Combine(AppContext.BaseDirectory, "mainText.xml")); }
+
+    static string Line(string path) { return text.SelectSingleNode("//allText/" + path).InnerText; }
+
+    static bool Active(string name) { return Program.objects[name].activeSelf; }
+
+    /// <summary>Builds the example's scene, sends Awake and plays the lines.</summary>
+    static actionManager Start(params string[] lines)
+    {
+        Program.Build();
+        Player.Load();
+        Play(lines);
+        return Program.Get<actionManager>();
+    }
+
+    static void Play(params string[] lines) { foreach (var line in lines) Program.Do(line); }
+
+    static readonly string[] ToQuestion = Enumerable.Repeat("clickNEXT", 7).ToArray();
+
+    [Fact]
+    public void WelcomeStepsItsLinesThenAsks()
+    {
+        Start("clickNEXT");
+        Assert.Equal(Line("dialog/welcome1/flippy0"), Program.dialog.text);
+        Play(ToQuestion.Skip(1).ToArray());
+        Assert.Equal(Line("dialog/welcome1/flippy7"), Program.dialog.text);
+        Assert.False(Active("bYES"));
+        Play("wait 0.75");
+        Assert.True(Active("bYES") && Active("bNO"));
+    }
+
+    [Fact]
+    public void YesShowsTheTargetsAndNoTheQuitLine()
+    {
+        Start(ToQuestion);
+        Play("wait 1", "clickY");
+        Assert.True(Active("AH1") && Active("AH2") && Active("AH3"));
+
+        Start(ToQuestion);
+        Play("wait 1", "clickN");
+        Assert.Equal(Line("dialog/welcome2/flippy7"), Program.dialog.text);
+        Assert.True(Active("bEXIT"));
+        Assert.False(Active("AH1"));
+    }
+
+    [Theory]
+    [InlineData("AHclick1", "flippy2", "faceAHB")]
+    [InlineData("AHclick2", "flippy3", "faceAHT")]
+    [InlineData("AHclick3", "flippy1", "faceAHN")]
+    public void ATargetShowsItsLineAndFaceAndStartsPlay(string click, string line, string face)
+    {
+        var game = Start(ToQuestion);
+        Play("wait 1", "clickY", click);
+        Assert.Equal(Line("dialog/welcome2/" + line), Program.dialog.text);
+        Assert.True(Active(face) && Active("B1") && Active("B2") && Active("B3"));
+        Assert.False(Active("AH1"));
+        Assert.Equal("playH", game.gameState);
+    }
+
+    [Fact]
+    public void AWonRoundGoesThroughTheResultsAndStartsAgain()
+    {
+        var game = Start(ToQuestion);
+        Play("wait 1", "clickY", "AHclick1", "clickONE", "clickONE", "clickONE");
+        Assert.Equal("stab", game.TimAction);
+        Assert.Equal(Line("dialog/mission1/flippy2"), Program.dialog.text);
+        Assert.True(Active("STAB") && Active("greenPowerup12"));
+
+        Play("clickNEXT");
+        Assert.Equal(Line("resultsText/results5"), Program.dialog.text);
+        Play("clickNEXT");
+        Assert.Equal(Line("resultsText/numbers7"), Program.dialog.text);
+        Assert.True(Active("NetDeadUI"));
+        Play("wait 2.25");
+        Assert.Equal(Line("resultsText/numbers4"), Program.dialog.text);
+
+        Play("clickNEXT");
+        Assert.Equal(Line("menus/headers/head1"), Program.dialog.text);
+        Play("wait 1", "clickY");
+        Assert.Equal(Line("dialog/welcome1/flippy7"), Program.dialog.text);
+        Assert.Equal("welcome", game.gameState);
+        Assert.False(Active("greenPowerup10"));
+        Play("wait 1");
+        Assert.True(Active("bYES"));
+
+        game = Start(ToQuestion);
+        Play("wait 1", "clickY", "AHclick2", "clickBG", "clickBG", "clickBG", "clickBG", "clickBG");
+        Assert.Equal("dead", game.TimAction);
+        Assert.True(Active("DEAD") && Active("redPowerup4"));
+        Assert.Equal(Line("dialog/mission1/flippy7"), Program.dialog.text);
+    }
+
+    [Fact]
+    public void EscapeQuitsAndWOpensTheWarningPage()
+    {
+        var output = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            Start("W");
+            Assert.Contains("OpenURL http://studio.example/warning.html", output.ToString());
+            Assert.False(Player.quit);
+            Play("Escape");
+        }
+        finally { Console.SetOut(console); }
+        Assert.True(Player.quit);
+        Assert.Contains("ESC Quit", output.ToString());
+    }
+
+    [Fact]
+    public void EndTurnCountsAndGenerateDataWritesTheHeaderThenTheRows()
+    {
+        Start("endTurn", "endTurn");
+        Assert.Equal(2, Program.Get<buttonManager>().thisCount);
+        Assert.Equal("buttonImage", Program.Get<buttonManager>().thisName);
+
+        var file = Path.Combine(Application.dataPath, "data.csv");
+        File.Delete(file);
+        Play("generateData", "generateData");
+        var rows = File.ReadAllLines(file).Where(l => l != "").ToArray();
+        Assert.Equal(2, rows.Length);
+        Assert.Equal("ID,Name,Clicks,Time", rows[0]);
+        Assert.StartsWith("0,GameManager,1,", rows[1]);
+    }
+
+    [Fact]
+    public void TestScriptClickShowsTheSectionsInTurn()
+    {
+        Start("Click");
+        Assert.Equal(Line("menus/headers"), Program.testText.text);
+        Play("Click", "Click", "Click");
+        Assert.Equal(Line("menus/headers"), Program.testText.text);
+        Play("Click");
+        Assert.Equal(Line("dialog/verbs"), Program.testText.text);
+    }
+
+    [Fact]
+    public void FuelScriptShowsTheEndTextOnlyWhenTheFuelIsOut()
+    {
+        Program.Build();
+        Program.Get<FuelScript>().fuelTotal = 0;
+        Player.Load();
+        Assert.Equal(Line("TheEnd/endText1"), Program.dialog.text);
+
+        Start();
+        Assert.Equal("", Program.dialog.text);
+    }
+}
