@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Dice helpers. Random.Range with ints excludes the maximum, so rollD6 gives 0 to 4 and rollD2
-/// always gives 0.
+/// Dice helpers. Random.Range with ints excludes the maximum, so each rollDN passes N and gives
+/// 0 to N - 1: rollD6 gives 0 to 5 and rollD2 gives 0 or 1.
 /// </summary>
 public class Dice : ReadTEXT {
 
@@ -70,72 +70,72 @@ public class Dice : ReadTEXT {
 
     public void rollD2()
     {
-        D2roll = UnityEngine.Random.Range(0, 1);
+        D2roll = UnityEngine.Random.Range(0, 2);
     }
 
     public void rollD3()
     {
-        D3roll = UnityEngine.Random.Range(0, 2);
+        D3roll = UnityEngine.Random.Range(0, 3);
     }
 
     public void rollD4()
     {
-        D4roll = UnityEngine.Random.Range(0, 3);
+        D4roll = UnityEngine.Random.Range(0, 4);
     }
 
     public void rollD5()
     {
-        D5roll = UnityEngine.Random.Range(0, 4);
+        D5roll = UnityEngine.Random.Range(0, 5);
     }
 
     public void rollD6()
     {
-        D6roll = UnityEngine.Random.Range(0, 5);
+        D6roll = UnityEngine.Random.Range(0, 6);
     }
 
     public void rollD7()
     {
-        D7roll = UnityEngine.Random.Range(0, 6);
+        D7roll = UnityEngine.Random.Range(0, 7);
     }
 
     public void rollD8()
     {
-        D8roll = UnityEngine.Random.Range(0, 7);
+        D8roll = UnityEngine.Random.Range(0, 8);
     }
 
     public void rollD9()
     {
-        D9roll = UnityEngine.Random.Range(0, 8);
+        D9roll = UnityEngine.Random.Range(0, 9);
     }
 
     public void rollD10()
     {
-        D10roll = UnityEngine.Random.Range(0, 9);
+        D10roll = UnityEngine.Random.Range(0, 10);
     }
 
     public void rollD12()
     {
-        D12roll = UnityEngine.Random.Range(0, 11);
+        D12roll = UnityEngine.Random.Range(0, 12);
     }
 
     public void rollD17()
     {
-        D17roll = UnityEngine.Random.Range(0, 16);
+        D17roll = UnityEngine.Random.Range(0, 17);
     }
 
     public void rollD20()
     {
-        D20roll = UnityEngine.Random.Range(0, 19);
+        D20roll = UnityEngine.Random.Range(0, 20);
     }
 
     public void rollD52()
     {
-        D52roll = UnityEngine.Random.Range(0, 51);
+        D52roll = UnityEngine.Random.Range(0, 52);
     }
 
     public void rollD100()
     {
-        D100roll = UnityEngine.Random.Range(0, 99);
+        D100roll = UnityEngine.Random.Range(0, 100);
     }
 
     /// <summary>

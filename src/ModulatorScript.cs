@@ -22,13 +22,13 @@ public class ModulatorScript : ReactorScript {
     public GameObject Mod4;
 
     /// <summary>
-    /// Five slots, indexed 0 to 4 by modItem0 to modItem4 and hideMods. Slots must be assigned
-    /// before those calls, or SetActive throws NullReferenceException.
+    /// Five slots, indexed 0 to 4 by modItem0 to modItem4 and hideMods. Awake fills them with Mod0
+    /// to Mod4.
     /// </summary>
     public GameObject[] modulatorItem = new GameObject[5];
 
     void Awake() {
-        GameObject[] modulatorItem = new GameObject[] { Mod0, Mod1, Mod2, Mod3, Mod4 };
+        modulatorItem = new GameObject[] { Mod0, Mod1, Mod2, Mod3, Mod4 };
         valueRoll();            //initial Random Number Generator
     }
     // each time the gamer wins a conflict, they should be able to (in effect) re-use it's component to adjust something on a new conflict event.

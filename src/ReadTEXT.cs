@@ -101,7 +101,7 @@ public class ReadTEXT : MonoBehaviour
     };
 
     /// <summary>
-    /// IDPathNum indexes this. Valid values are 0 to 15 only.
+    /// IDPathNum indexes this. Valid values are 0 to 19, one for each D20 roll.
     /// </summary>
     string[] IDpath = new string[] {"0",  //0
         "1", //1
@@ -119,6 +119,10 @@ public class ReadTEXT : MonoBehaviour
         "13",
         "14",
         "15",
+        "16",
+        "17",
+        "18",
+        "19",
     };
 
 
@@ -428,6 +432,7 @@ public class ReadTEXT : MonoBehaviour
             XmlNode node = nodes[i];
             temp = (temp + string.Empty + node.SelectSingleNode(xpath).InnerText);
             Dialog.text = temp.ToString();
+            thisWord = temp.ToString();
             Debug.Log(Dialog.text);
 
         }

@@ -176,7 +176,7 @@ public class actionManager : Dice
     }
 
     /// <summary>
-    /// Looks up //allText/dialog/people/noun plus the D20 roll (0 to 18) and stores the word.
+    /// Looks up //allText/dialog/people/noun plus the D20 roll (0 to 19) and stores the word.
     /// </summary>
     public void nText()
     {
@@ -238,7 +238,7 @@ public class actionManager : Dice
     }
 
     /// <summary>
-    /// D4roll is 0 to 2, so each call shows one of B1 to B3.
+    /// D4roll is 0 to 3, so each call shows one of B1 to B4.
     /// </summary>
     public void ButtonRythem()
     {
@@ -276,7 +276,7 @@ public class actionManager : Dice
     }
 
     /// <summary>
-    /// D6roll is 0 to 4, which picks one of these intervals in seconds.
+    /// D6roll is 0 to 5, which picks one of these intervals in seconds.
     /// </summary>
     public void calculateHide()
     {
@@ -498,7 +498,7 @@ public class actionManager : Dice
 
     public void clickEXIT()
     {
-        
+        Application.Quit();
     }
     public void clickNEXT()
     {

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml;
 using UnityEngine;
 using Xunit;
@@ -15,6 +16,11 @@ public class GameTests
     static GameTests() { text.Load(Path.Combine(AppContext.BaseDirectory, "mainText.xml")); }
 
     static string Line(string path) { return text.SelectSingleNode("//allText/" + path).InnerText; }
+
+    static string[] Words(string path)
+    {
+        return text.SelectSingleNode("//allText/" + path).ChildNodes.Cast<XmlNode>().Select(n => n.InnerText).ToArray();
+    }
 
     static bool Active(string name) { return Program.objects[name].activeSelf; }
 
@@ -159,5 +165,73 @@ public class GameTests
 
         Start();
         Assert.Equal("", Program.dialog.text);
+    }
+
+    [Fact]
+    public void SentenceRandomizerShowsAWholeSentenceOfTheAssetsWords()
+    {
+        var game = Start("sentenceRandomizer", "wait 2.5");
+        var sentence = Regex.Match(Program.dialog.text, "^It's time for (\\S+) to (\\S+) (\\S+) with (\\S+)$");
+        Assert.True(sentence.Success, Program.dialog.text);
+        Assert.Contains(sentence.Groups[1].Value, Words("dialog/people"));
+        Assert.Contains(sentence.Groups[2].Value, Words("dialog/verbs"));
+        Assert.Contains(sentence.Groups[3].Value, Words("dialog/adv"));
+        Assert.Contains(sentence.Groups[4].Value, Words("dialog/things"));
+
+        for (var k = 0; k < 500; k++)
+        {
+            game.nText();
+            Assert.Contains(game.n, Words("dialog/people"));
+        }
+    }
+
+    [Fact]
+    public void EachDieRollsFromZeroToNMinusOne()
+    {
+        var dice = Start();
+        var sides = new[] { 2, 3, 4, 5, 6, 7, 8, 9, 10, 12, 17, 20, 52, 100 };
+        var seen = sides.ToDictionary(n => n, n => new System.Collections.Generic.HashSet<int>());
+        for (var k = 0; k < 3000; k++)
+        {
+            dice.rollAll();
+            foreach (var n in sides) seen[n].Add((int)typeof(Dice).GetField("D" + n + "roll").GetValue(dice));
+        }
+        foreach (var n in sides)
+        {
+            Assert.All(seen[n], roll => Assert.InRange(roll, 0, n - 1));
+            Assert.Contains(0, seen[n]);
+            Assert.Contains(n - 1, seen[n]);
+        }
+    }
+
+    [Fact]
+    public void TheModulatorShowsHidesAndCountsItsItems()
+    {
+        Start("modItem2");
+        var modulator = Program.Get<ModulatorScript>();
+        Assert.True(Active("Mod2"));
+        Assert.False(Active("Mod1"));
+        Assert.Equal(1, modulator.Mod2Count);
+
+        Play("modItem0", "hideMods");
+        Assert.DoesNotContain(Enumerable.Range(0, 5), k => Active("Mod" + k));
+        Assert.Equal(1, modulator.Mod0Count);
+        Assert.Equal(1, modulator.Mod2Count);
+
+        modulator.modulatorOutput = 1;
+        modulator.multiplierValue = 9;
+        modulator.valueRoll();
+        Assert.Equal(9, modulator.D6roll);
+    }
+
+    [Fact]
+    public void ExitAfterTheQuitLineEndsTheLoop()
+    {
+        Start("clickNEXT", "clickN");
+        Assert.Equal(Line("dialog/welcome2/flippy7"), Program.dialog.text);
+        var input = new StringReader("clickEXIT\nclickNEXT\n");
+        Program.Play(input);
+        Assert.True(Player.quit);
+        Assert.Equal("clickNEXT", input.ReadLine());
     }
 }
