@@ -53,10 +53,9 @@ public static class Program
         dialog = new GameObject("Dialog").AddComponent<Text>();
         testText = new GameObject("TestText").AddComponent<Text>();
         foreach (var name in Objects.Split(' ')) objects[name] = new GameObject(name);
+        foreach (var name in StartOff.Split(' ')) objects[name].SetActive(false);
         foreach (var slots in Slots)
-            for (var k = 0; k < slots.Value; k++) objects[slots.Key + k] = new GameObject(slots.Key + k);
-        foreach (var name in StartOff.Split(' ').Concat(Slots.Keys.SelectMany(s => Enumerable.Range(0, Slots[s]).Select(k => s + k))))
-            objects[name].SetActive(false);
+            for (var k = 0; k < slots.Value; k++) (objects[slots.Key + k] = new GameObject(slots.Key + k)).SetActive(false);
 
         var manager = new GameObject("GameManager");
         var reactor = new GameObject("Reactor");
