@@ -132,12 +132,9 @@ public static class Program
         var dot = line.LastIndexOf('.');
         var type = dot < 0 ? null : line.Substring(0, dot);
         var method = line.Substring(dot + 1);
-        var target = components.FirstOrDefault(c => (type == null || c.GetType().Name == type) && c.GetType().GetMethod(method, Type.EmptyTypes) != null);
-        if (target == null)
-        {
-            Console.WriteLine("no button calls " + line);
-            return;
-        }
-        Player.Run(() => target.GetType().GetMethod(method, Type.EmptyTypes).Invoke(target, System.Reflection.BindingFlags.DoNotWrapExceptions, null, null, null));
+        var target = components.Where(c => type == null || c.GetType().Name == type)
+            .Select(c => (component: c, onClick: c.GetType().GetMethod(method, Type.EmptyTypes))).FirstOrDefault(t => t.onClick != null);
+        if (target.onClick == null) Console.WriteLine("no button calls " + line);
+        else Player.Run(() => target.onClick.Invoke(target.component, System.Reflection.BindingFlags.DoNotWrapExceptions, null, null, null));
     }
 }

@@ -105,7 +105,7 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width = 1024, height = 768;
+        public static int width, height;
         public static bool fullScreen;
         public static void SetResolution(int width, int height, bool fullscreen)
         {
@@ -137,7 +137,8 @@ namespace UnityEngine
     /// <summary>
     /// The engine's loop, which the host drives: Load sends Awake once the scene is built, then
     /// Start, before any input; each Frame moves the game clock (in milliseconds) and sends Start to
-    /// newer components, Update, due invokes and due coroutine steps. A script's exception is printed and the game goes on, as in Unity.
+    /// newer components, Update, due invokes and due coroutine steps. A script's exception is
+    /// printed and the game goes on, as in Unity.
     /// </summary>
     public static class Player
     {

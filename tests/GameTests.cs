@@ -24,7 +24,7 @@ public class GameTests
 
     static bool Active(string name) { return Program.objects[name].activeSelf; }
 
-    /// <summary>Builds the example's scene, sends Awake and plays the lines.</summary>
+    /// <summary>Builds the example's scene, sends Awake and Start, and plays the lines.</summary>
     static actionManager Start(params string[] lines)
     {
         Program.Build();
