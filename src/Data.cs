@@ -25,8 +25,8 @@ public class Data : Dice {
     }
 
     /// <summary>
-    /// Each call adds a row but writes output[dataclick - 1]. The first call writes the header, and
-    /// the second writes the row with ID 0.
+    /// Each call adds a row and writes it, output[dataclick]. The first call writes the header
+    /// before the row with ID 0.
     /// </summary>
     public void generateData()
     {
@@ -41,18 +41,22 @@ public class Data : Dice {
 
         string[][] output = new string[rowData.Count][];
 
-        for (int i=0; i<dataclick; i++)
+        for (int i=0; i<rowData.Count; i++)
         {
             output[i] = rowData[i];
         }
 
         string delimiter = ",";
         StringBuilder sb = new StringBuilder();
-        sb.AppendLine(string.Join(delimiter, output[dataclick - 1]));
+        if (dataclick == 1)
+        {
+            sb.AppendLine(string.Join(delimiter, output[0]));
+        }
+        sb.AppendLine(string.Join(delimiter, output[dataclick]));
 
         string filePath = getPath();
         StreamWriter outStream = File.AppendText(filePath);
-        outStream.WriteLine(sb);
+        outStream.Write(sb);
         outStream.Flush();
         outStream.Close();
 

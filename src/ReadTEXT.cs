@@ -430,7 +430,7 @@ public class ReadTEXT : MonoBehaviour
         for (int i = 0; i < nodeCount; i++)
         {
             XmlNode node = nodes[i];
-            temp = (temp + string.Empty + node.SelectSingleNode(xpath).InnerText);
+            temp = (temp + string.Empty + node.InnerText);
             Dialog.text = temp.ToString();
             thisWord = temp.ToString();
             Debug.Log(Dialog.text);

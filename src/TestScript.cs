@@ -45,7 +45,7 @@ public class TestScript : MonoBehaviour {
 
     /// <summary>
     /// Shows the current section, then advances, so each click moves one entry further through tID.
-    /// Past the last entry (20) tID[IDnumber] throws IndexOutOfRangeException.
+    /// Past the last entry (20) it starts again at the first.
     /// </summary>
     public void Click() {
         string txt = mainText.text;
@@ -55,7 +55,7 @@ public class TestScript : MonoBehaviour {
     }
 
     public void NextCategory() {
-        IDnumber += 1;
+        IDnumber = (IDnumber + 1) % tID.Length;
     }
 
     public void TutorialText() {
@@ -87,11 +87,11 @@ public class TestScript : MonoBehaviour {
         for (int i = 0; i < nodes; i++) {
             //Create the node list from the current node
             XmlNode xmlNode = nodeList[i];
-            //get the inner text from the current node list of current node using select single node
-            getID += string.Empty + xmlNode.SelectSingleNode(myNode).InnerText;
+            //get the inner text of the current node
+            getID += string.Empty + xmlNode.InnerText;
             //Update inner text to game object who had xml script
             TestText.text = getID.ToString();
-            Debug.Log(xmlNode.SelectSingleNode("//allText/" + tID[IDnumber]).InnerText);
+            Debug.Log(xmlNode.InnerText);
         }
     }
 }

@@ -233,8 +233,8 @@ public class actionManager : Dice
         CATnum = 5;
         NODEnum = 5;
         IDPathNum = D5roll;
-        aj = thisWord;
         TextUpdate();
+        aj = thisWord;
     }
 
     /// <summary>

@@ -139,9 +139,10 @@ public class GameTests
         File.Delete(file);
         Play("generateData", "generateData");
         var rows = File.ReadAllLines(file).Where(l => l != "").ToArray();
-        Assert.Equal(2, rows.Length);
+        Assert.Equal(3, rows.Length);
         Assert.Equal("ID,Name,Clicks,Time", rows[0]);
         Assert.StartsWith("0,GameManager,1,", rows[1]);
+        Assert.StartsWith("1,GameManager,2,", rows[2]);
     }
 
     [Fact]
@@ -153,6 +154,16 @@ public class GameTests
         Assert.Equal(Line("menus/headers"), Program.testText.text);
         Play("Click");
         Assert.Equal(Line("dialog/verbs"), Program.testText.text);
+
+        // A section, or a line, that matches twice shows each match once.
+        Program.Build();
+        Program.Get<TestScript>().mainText = Program.Get<actionManager>().mainText =
+            new TextAsset("<allText><menus><headers><head1>one</head1></headers><headers><head1>two</head1></headers></menus></allText>");
+        Player.Load();
+        Play("Click");
+        Assert.Equal("onetwo", Program.testText.text);
+        Program.Get<actionManager>().StartGame();
+        Assert.Equal("onetwo", Program.dialog.text);
     }
 
     [Fact]
@@ -165,6 +176,11 @@ public class GameTests
 
         Start();
         Assert.Equal("", Program.dialog.text);
+
+        Program.Build();
+        Program.Get<FuelScript>().countPlaythroughs = 3;
+        Player.Load();
+        Assert.Equal(Line("TheEnd/endText1"), Program.dialog.text);
     }
 
     [Fact]
