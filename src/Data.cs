@@ -34,7 +34,7 @@ public class Data : Dice {
 
         string[] rowDataTemp = new string[4];
         rowDataTemp[0] = string.Empty + (dataclick - 1);
-        rowDataTemp[1] = string.Empty + name;
+        rowDataTemp[1] = name;
         rowDataTemp[2] = string.Empty + dataclick;
         rowDataTemp[3] = string.Empty + DateTime.Now;
         rowData.Add(rowDataTemp);

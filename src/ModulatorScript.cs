@@ -85,22 +85,22 @@ public class ModulatorScript : ReactorScript {
         // modulatorOutput selects which die value to replace. Any value outside 0 to 5 keeps all
         // the rolls from rollAll.
         if (modulatorOutput == 0) {//30%
-            D2roll = multiplierValue; ;//VALUE Range -1 to 1
+            D2roll = multiplierValue;//VALUE Range -1 to 1
         }
         if (modulatorOutput == 1) {//23.3%
-            D6roll = multiplierValue; ;
+            D6roll = multiplierValue;
         }
         if (modulatorOutput == 2) {//18%
-            D10roll = multiplierValue; ;
+            D10roll = multiplierValue;
         }
         if (modulatorOutput == 3) {//14%
-            D20roll = multiplierValue; ;
+            D20roll = multiplierValue;
         }
         if (modulatorOutput == 4) {//10.7%
-            D52roll = multiplierValue; ;
+            D52roll = multiplierValue;
         }
         if (modulatorOutput == 5) {//7.5%
-            D100roll = multiplierValue; ;
+            D100roll = multiplierValue;
         }
     }
 }

@@ -425,14 +425,14 @@ public class ReadTEXT : MonoBehaviour
 
         string xpath = "//allText/" + CATpath[CATnum] + nodeID[NODEnum] + IDpath[IDPathNum];
         XmlNodeList nodes = doc.SelectNodes(xpath);
-        int nodeCount = (int)nodes.Count;
+        int nodeCount = nodes.Count;
 
         for (int i = 0; i < nodeCount; i++)
         {
             XmlNode node = nodes[i];
-            temp = (temp + string.Empty + node.InnerText);
-            Dialog.text = temp.ToString();
-            thisWord = temp.ToString();
+            temp += node.InnerText;
+            Dialog.text = temp;
+            thisWord = temp;
             Debug.Log(Dialog.text);
 
         }

@@ -88,9 +88,9 @@ public class TestScript : MonoBehaviour {
             //Create the node list from the current node
             XmlNode xmlNode = nodeList[i];
             //get the inner text of the current node
-            getID += string.Empty + xmlNode.InnerText;
+            getID += xmlNode.InnerText;
             //Update inner text to game object who had xml script
-            TestText.text = getID.ToString();
+            TestText.text = getID;
             Debug.Log(xmlNode.InnerText);
         }
     }

@@ -146,22 +146,22 @@ public class actionManager : Dice
         bEXIT.SetActive(false);
         nText();
         randoTxt = "It's time for " + n;
-        Dialog.text = randoTxt.ToString();
+        Dialog.text = randoTxt;
         yield return new WaitForSeconds(1f);
         vText();
         randoTxt = randoTxt + " to " + v;
-        Dialog.text = randoTxt.ToString();
+        Dialog.text = randoTxt;
         yield return new WaitForSeconds(.5f);
         av2Text();
         randoTxt = randoTxt + " " + av2;
-        Dialog.text = randoTxt.ToString();
+        Dialog.text = randoTxt;
         yield return new WaitForSeconds(.5f);
         n2Text();
         randoTxt = randoTxt + " with " + n2;
-        Dialog.text = randoTxt.ToString();
+        Dialog.text = randoTxt;
         yield return new WaitForSeconds(2f);
         resetText();
-        Dialog.text = randoTxt.ToString();
+        Dialog.text = randoTxt;
         bEXIT.SetActive(true);
 
     }
@@ -171,8 +171,8 @@ public class actionManager : Dice
         // The coroutine runs up to its first yield right away, so randoTxt already holds "It's
         // time for " + n here.
         StartCoroutine(randoTextReader());
-        Dialog.text = randoTxt.ToString();
-        Debug.Log("" + n + av + v + av + n2);
+        Dialog.text = randoTxt;
+        Debug.Log(n + av + v + av + n2);
     }
 
     /// <summary>
@@ -902,7 +902,7 @@ public class actionManager : Dice
     public void resetText()
     {
         randoTxt = string.Empty;
-        Dialog.text = randoTxt.ToString();
+        Dialog.text = randoTxt;
         n = string.Empty;
         n2 = string.Empty;
         v = string.Empty;
