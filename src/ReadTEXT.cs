@@ -416,7 +416,7 @@ public class ReadTEXT : MonoBehaviour
     /// </summary>
     public void GetText(string textLines)
     {
-        string temp = string.Empty;
+        string foundText = string.Empty;
 
         XmlDocument doc = new XmlDocument();
         // With no resolver, external entities and DTDs in the asset are not fetched.
@@ -430,9 +430,9 @@ public class ReadTEXT : MonoBehaviour
         for (int i = 0; i < nodeCount; i++)
         {
             XmlNode node = nodes[i];
-            temp += node.InnerText;
-            Dialog.text = temp;
-            thisWord = temp;
+            foundText += node.InnerText;
+            Dialog.text = foundText;
+            thisWord = foundText;
             Debug.Log(Dialog.text);
 
         }

@@ -64,7 +64,7 @@ public class TestScript : MonoBehaviour {
     }
     public void GetText(string tLines) {
         //declaration of variable
-        string getID = string.Empty;
+        string foundText = string.Empty;
 
         //create object of XMLDocument and load an xml file or path in to it
         XmlDocument myXML = new XmlDocument();
@@ -73,24 +73,24 @@ public class TestScript : MonoBehaviour {
         // tLines is parsed as XML content, not treated as a file path.
         myXML.Load(new StringReader(tLines));
         //Initialize the node with some specific tag, content, attribute (h, p, pID)
-        string myNode = "//allText/" + tID[IDnumber];
+        string xpath = "//allText/" + tID[IDnumber];
         //Tree of XML nodes
-        XmlNodeList nodeList = myXML.SelectNodes(myNode);
-        // Each match's text is appended to getID, and the label is rewritten on every pass, so it
-        // ends up showing all matches joined with no separator. With zero matches the label keeps
-        // its old text.
+        XmlNodeList nodeList = myXML.SelectNodes(xpath);
+        // Each match's text is appended to foundText, and the label is rewritten on every pass, so
+        // it ends up showing all matches joined with no separator. With zero matches the label
+        // keeps its old text.
         Debug.Log("NodeList");
         //GEt the number of nodes in the XML tree
-        int nodes = nodeList.Count;
-        Debug.Log("nodes " + nodes);
+        int nodeCount = nodeList.Count;
+        Debug.Log("nodes " + nodeCount);
         //for loop start from 0 to the total no of nodes
-        for (int i = 0; i < nodes; i++) {
+        for (int i = 0; i < nodeCount; i++) {
             //Create the node list from the current node
             XmlNode xmlNode = nodeList[i];
             //get the inner text of the current node
-            getID += xmlNode.InnerText;
+            foundText += xmlNode.InnerText;
             //Update inner text to game object who had xml script
-            TestText.text = getID;
+            TestText.text = foundText;
             Debug.Log(xmlNode.InnerText);
         }
     }
